@@ -22,8 +22,8 @@ namespace LightsAdjustment
         {
             BindInvRange(config);
             BindIrradiance(config);
-            BindFLashlightIrradiance(config);
-            BindFLashlightMovement(config);
+            BindFlashlightIrradiance(config);
+            BindFlashlightMovement(config);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace LightsAdjustment
             LightsInvRangeSqrMult = config.Bind(new ConfigDefinition(section, key), defaultValue, new ConfigDescription(description)).Value;
         }
 
-        private static void BindFLashlightIrradiance(ConfigFile config)
+        private static void BindFlashlightIrradiance(ConfigFile config)
         {
             string section = "General Settings";
             string key = "FlashlightIrradianceMult";
@@ -64,7 +64,7 @@ namespace LightsAdjustment
         /// When this is false, the local player's flashlight sway is skipped entirely; true keeps
         /// the game's own alignment.
         /// </summary>
-        private static void BindFLashlightMovement(ConfigFile config) {
+        private static void BindFlashlightMovement(ConfigFile config) {
             string section = "General Settings";
             string key = "AllowFlashlightMovement";
             bool defaultValue = false;
