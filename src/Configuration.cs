@@ -64,7 +64,8 @@ namespace LightsAdjustment
         /// When this is false, the local player's flashlight sway is skipped entirely; true keeps
         /// the game's own alignment.
         /// </summary>
-        private static void BindFlashlightMovement(ConfigFile config) {
+        private static void BindFlashlightMovement(ConfigFile config)
+        {
             string section = "General Settings";
             string key = "AllowFlashlightMovement";
             bool defaultValue = false;
