@@ -15,7 +15,7 @@ namespace LightsAdjustment
         {
             // The second argument makes the file save as soon as an entry is bound, so a missing
             // file is created holding every default.
-            BindAll(new ConfigFile($"{Path.Combine(Paths.ConfigPath, "LightsAdjustment.cfg")}", true));
+            BindAll(new ConfigFile(Path.Combine(Paths.ConfigPath, "LightsAdjustment.cfg"), true));
         }
 
         private static void BindAll(ConfigFile config)
