@@ -5,7 +5,7 @@ using HarmonyLib;
 
 namespace LightsAdjustment
 {
-    [BepInPlugin("com.Jalvora.LightsAdjustment", "LightsAdjustment", VERSION)]
+    [BepInPlugin(GUID, MODNAME, VERSION)]
     [BepInDependency("dev.gtfomodding.gtfo-api", BepInDependency.DependencyFlags.HardDependency)]
     public class Loader : BasePlugin
     {
