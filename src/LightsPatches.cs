@@ -1,4 +1,3 @@
-using Agents;
 using HarmonyLib;
 
 namespace LightsAdjustment
@@ -46,7 +45,7 @@ namespace LightsAdjustment
         {
             // Returning true runs the original alignment; other players' flashlights always keep
             // moving.
-            if (!((Agent)__instance.Owner).IsLocallyOwned || Configuration.AllowFlashlightMovement)
+            if (!__instance.Owner.IsLocallyOwned || Configuration.AllowFlashlightMovement)
             {
                 return true;
             }
